@@ -25,10 +25,10 @@ public class BusinessServicesTests
     [Fact]
     public void SavedSelectionIsNewestSearchAndGetsItsOrders()
     {
-        var description = Guid.NewGuid().ToString();
-        SaveTerritoryMRU(Selection(2, 3), description, ConnectionString);
+        SaveTerritoryMRU(Selection(1), "Older", ConnectionString);
+        SaveTerritoryMRU(Selection(2, 3), "Newest", ConnectionString);
         var newest = GetRecentTVPSearch(ConnectionString).Tables["RecentSearch"].Rows[0];
-        Assert.Equal(description, newest["Description"]);
+        Assert.Equal("Newest", newest["Description"]);
         Assert.Equal("2,3,3", TerritoryIds(GetOrdersByRecentSearch((int)newest["HistoryID"], ConnectionString)));
     }
 
